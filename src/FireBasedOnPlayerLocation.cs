@@ -41,7 +41,7 @@ public class FireBasedOnPlayerLocation : MonoBehaviour {
 				direction.z /= mag;
 			}
 			
-			Vector3 world = transform.rotation * direction;
+			Vector3 world = direction;
 			world *= directOffset;
 			
 			Object.Instantiate (projectile, transform.localPosition + world, Quaternion.LookRotation( direction));

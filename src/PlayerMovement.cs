@@ -209,7 +209,14 @@ public class PlayerMovement : MonoBehaviour {
 			Vector3 t = this.transform.position;
 			t.x = -90f;
 			
-			currentSpeed /= 4;
+			if (currentSpeed > minSpeed)
+			{
+				currentSpeed /= 4;
+			}
+			else
+			{
+				currentSpeed = minSpeed;
+			}
 			
 			this.transform.position = t;
 		}

@@ -142,20 +142,22 @@ public class JobTests
 	}
 
 	[Theory]
-	[InlineData(95f, 0f, 90f)]
-	[InlineData(-95f, 0f, -90f)]
-	[InlineData(0f, 70f, 0f)]
-	[InlineData(0f, -70f, 180f)]
-	public void ArenaWalls(float x, float z, float yaw)
+	[InlineData(95f, 0f, 90f, true)]
+	[InlineData(-95f, 0f, -90f, true)]
+	[InlineData(0f, 70f, 0f, true)]
+	[InlineData(0f, -70f, 180f, true)]
+	[InlineData(-95f, 0f, -90f, false)]
+	public void ArenaWalls(float x, float z, float yaw, bool fast)
 	{
-		var ship = PlayerAtTopSpeed();
+		var ship = fast ? PlayerAtTopSpeed() : ExampleScene.Player();
 		ship.transform.position = new Vector3(x, 0f, z);
 		ship.transform.rotation = Quaternion.Euler(0f, yaw, 0f);
 		var outward = ship.transform.forward;
 		Run(1);
 		Near(outward * -1f, ship.transform.forward);
 		var onWall = new Vector3(System.Math.Clamp(x, -90f, 90f), 0f, System.Math.Clamp(z, -65f, 65f));
-		Near(onWall - outward * (ship.topSpeed / 4f * step), ship.transform.position);
+		// a quarter of the speed, but no cut at minSpeed
+		Near(onWall - outward * ((fast ? ship.topSpeed / 4f : ship.minSpeed) * step), ship.transform.position);
 	}
 
 	[Fact]
@@ -247,7 +249,7 @@ public class JobTests
 	public void EnemyChaseAndFire()
 	{
 		new GameObject("Ship") { tag = "Player" }.transform.position = new Vector3(0f, 0f, -500f);
-		var enemy = (GameObject)Object.Instantiate(ExampleScene.Enemy(), new Vector3(), Quaternion.identity);
+		var enemy = (GameObject)Object.Instantiate(ExampleScene.Enemy(), new Vector3(), Quaternion.Euler(0f, 90f, 0f));
 		var fire = enemy.GetComponent<FireBasedOnPlayerLocation>();
 		fire.projectile.GetComponent<ProjectileMovement>().lifeTime = 100f;
 		var waited = Until(() => Named("EnemyShot(Clone)").Length == 1);
