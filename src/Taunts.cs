@@ -73,32 +73,28 @@ public class Taunts : MonoBehaviour
 	void SpawnLaughs()
 	{
 		Debug.Log("hey");
-		// This refers to the same prefab, so setting its sprite changes the prefab itself before
-		// it is cloned.
-		GameObject gameobjectSpawn = spawn;
+		// Setting the sprite on spawn changes the prefab itself before it is cloned.
 		// The int overload of Random.Range excludes the maximum, so any index is in range; an
 		// empty array would throw.
 		int i = Random.Range(0, laughs.Length);
-		gameobjectSpawn.GetComponent<SpriteRenderer>().sprite = laughs[i];
-		Instantiate(spawn, transform.position + offset, gameobjectSpawn.transform.rotation);
+		spawn.GetComponent<SpriteRenderer>().sprite = laughs[i];
+		Instantiate(spawn, transform.position + offset, spawn.transform.rotation);
 	}
 	
 	
 	void SpawnTaunts()
 	{
 		Debug.Log("he");
-		GameObject gameobjectSpawn = spawn;
 		int i = Random.Range(0, taunts.Length);
-		gameobjectSpawn.GetComponent<SpriteRenderer>().sprite = taunts[i];
-		Instantiate(spawn, transform.position + offset, gameobjectSpawn.transform.rotation);
+		spawn.GetComponent<SpriteRenderer>().sprite = taunts[i];
+		Instantiate(spawn, transform.position + offset, spawn.transform.rotation);
 	}
 	
 	void SpawnDeaths()
 	{
 		Debug.Log("y");
-		GameObject gameobjectSpawn = spawn;
 		int i = Random.Range(0, death.Length);
-		gameobjectSpawn.GetComponent<SpriteRenderer>().sprite = death[i];
-		Instantiate(spawn, transform.position + offset, gameobjectSpawn.transform.rotation);
+		spawn.GetComponent<SpriteRenderer>().sprite = death[i];
+		Instantiate(spawn, transform.position + offset, spawn.transform.rotation);
 	}
 }
