@@ -41,8 +41,7 @@ public class FireBasedOnPlayerLocation : MonoBehaviour {
 				direction.z /= mag;
 			}
 			
-			Vector3 world = direction;
-			world *= directOffset;
+			Vector3 world = direction * directOffset;
 			
 			Object.Instantiate (projectile, transform.localPosition + world, Quaternion.LookRotation( direction));
 			
