@@ -5,7 +5,7 @@ public class SpamScript : MonoBehaviour {
 	public GameObject[] spamLocations;
 	float timer; 
 	public float spamdelay = 10f;
-	int s;
+	int spamIndex;
 	// Use this for initialization
 	void Start () {
 	}
@@ -15,23 +15,23 @@ public class SpamScript : MonoBehaviour {
 	timer += Time.deltaTime;
 		if (timer> spamdelay)
 		{
-			// s cycles 0, 1, 2, spawning each slot's prefab in turn every spamdelay seconds; spam
-			// and spamLocations need three entries.
-			if(s == 0)
+			// spamIndex cycles 0, 1, 2, spawning each slot's prefab in turn every spamdelay seconds;
+			// spam and spamLocations need three entries.
+			if(spamIndex == 0)
 			{
 				Instantiate (spam[0], spamLocations[0].transform.position,Quaternion.Euler(90f,0,0));
-				s = 1;
+				spamIndex = 1;
 				
 			}
-			else if(s == 1)
+			else if(spamIndex == 1)
 			{
-				s = 2;
+				spamIndex = 2;
 				Instantiate (spam[1], spamLocations[1].transform.position,Quaternion.Euler(90f,0,0));
 				
 			}
-			else if (s==2)
+			else if (spamIndex==2)
 			{	
-				s = 0;
+				spamIndex = 0;
 				Debug.Log("Hi");
 				Instantiate (spam[2], spamLocations[2].transform.position, Quaternion.Euler(90f,0,0));
 			}
